@@ -261,8 +261,7 @@ public class AdInitializer : MonoBehaviour
 
     }
     /// <summary>
-    /// Here onVideoPlayed(false) runs even when the ad is shown, because it comes after the if
-    /// block with no return. A finished video can therefore report both false and true.
+    /// Reports once: the video's result when it is shown, false when none is ready.
     /// </summary>
     public static void ShowUnityAdIncentivized(Action<bool> onVideoPlayed)
     {
@@ -289,8 +288,10 @@ public class AdInitializer : MonoBehaviour
 
             Advertisement.Show("rewardedVideoZone", options);
         }
-
-        onVideoPlayed(false);
+        else
+        {
+            onVideoPlayed(false);
+        }
 
     }
 

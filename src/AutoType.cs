@@ -28,9 +28,9 @@ public class AutoType : MonoBehaviour
             gameObject.GetComponent<Text>().text += letter;
             if (sound)
                 GetComponent<AudioSource>().PlayOneShot(sound);
-            // Each letter waits at least one frame, so typing speed follows the frame rate.
+            // Each letter waits a frame and then letterPause.
             yield return 0;
-            yield return new WaitForSeconds(0);
+            yield return new WaitForSeconds(letterPause);
         }
         GameObject.Find("Up").gameObject.SetActive(true);
         GameObject.Find("Down").gameObject.SetActive(true);

@@ -16,7 +16,7 @@ public class GameManager : MonoBehaviour
 	public int pointNumber;
 	
     public GameObject _Pause_Screen,Loading;
-    public TimeScript StopTime;
+    public DigitalTimer StopTime;
     public PointActivator pointActivatorObject;
 
     public GameObject _Limos;
@@ -32,6 +32,8 @@ public class GameManager : MonoBehaviour
 	void Awake()
 	{
         _Station_Pickup_Flag = 0;
+        // The level scripts count levels from 0, the episode selection from 1.
+        PlayerPrefs.SetInt("LevelNo", PlayerPrefs.GetInt("CurrentEpisode") - 1);
         // A near-instant fade in, then a 5.5 s fade out at scene start.
         Fader.Instance.FadeIn(0.01f);
         Fader.Instance.FadeOut(5.5f);
@@ -51,7 +53,7 @@ void Start () {
             // Clears leftovers from the last run, including the "Crashed" reason LimitOut writes.
             PlayerPrefs.SetFloat("race", 0);
 
-            StopTime = FindObjectOfType(typeof(TimeScript)) as TimeScript;
+            StopTime = FindObjectOfType(typeof(DigitalTimer)) as DigitalTimer;
             PlayerPrefs.SetString("GameOver", string.Empty);
 
 
@@ -92,7 +94,7 @@ void Start () {
 
         PlayerPrefs.SetFloat("race", 0);
 
-        StopTime = FindObjectOfType(typeof(TimeScript)) as TimeScript;
+        StopTime = FindObjectOfType(typeof(DigitalTimer)) as DigitalTimer;
         PlayerPrefs.SetString("GameOver", string.Empty);
 
 
@@ -123,7 +125,13 @@ void Start () {
 	
  public void Set_Drop_Stop()
    {
-		// pointNumber must be below the child count of _Drop_Stops.
+		// Reaching past the last drop stop completes the episode.
+		if (pointNumber >= _Drop_Stops.transform.childCount)
+		{
+			PlayerPrefs.SetString("GameOver", "MissionCompleted");
+			SceneManager.LoadScene("GameOver");
+			return;
+		}
 		_Station_Drop_Flag = pointNumber;
 		_Drop_Stops.transform.GetChild(_Station_Drop_Flag).gameObject.SetActive(true);
 		FindObjectOfType<LookTar>()._Tar = _Drop_Stops.transform.GetChild(_Station_Drop_Flag).transform;

@@ -37,6 +37,7 @@ public class GettingUserName : MonoBehaviour
 
         //displaying Dialoug of main menue
         Dialaogemainmenue.SetActive(true);
+        Dialaogeuseername.SetActive(false);
         panalusername.SetActive(true);
     }
     public void ShowingDialouge()

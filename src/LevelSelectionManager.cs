@@ -43,8 +43,8 @@ public class LevelSelectionManager : MonoBehaviour
 	{	
 			_Loading.SetActive (true);
 			// Uses a substring match where the last hit wins: "Episode12" matches 1, 2 and 12 and
-			// stores 12. i starts at 1, so 0 is never stored.
-			for (int i = 1; i < _Episode_Container.transform.childCount; i++) 
+			// stores 12. i starts at 1, so 0 is never stored, and runs to the last button's number.
+			for (int i = 1; i <= _Episode_Container.transform.childCount; i++) 
 			{
 				if(Episode_Name.Contains(i.ToString()))
 				{

@@ -16,10 +16,9 @@ public class OnOffManager : MonoBehaviour
 	public GameObject jointButton, UnjointButton;
 	bool IsRotating;
 	/// <summary>
-	/// IsUp and isChecking form a two-phase rocking state; both start true so the first frame
-	/// rotates forward and back.
+	/// IsUp and isChecking form a two-phase rocking state; it starts in the forward phase.
 	/// </summary>
-	bool IsUp = true;
+	bool IsUp = false;
 	bool IsFirstTime = true;
 
 	public float rotationSpeed = 0.01f;
@@ -55,8 +54,7 @@ public class OnOffManager : MonoBehaviour
 						if(On[0].transform.localRotation.x > 0.085f || isChecking == false)
 						{isChecking = false; IsUp = true;}
 					}
-					// Runs in the same frame as the forward step, so while both flags are true the
-					// two rotations cancel until one phase ends.
+					// The backward phase takes over in the frame the forward phase ends.
 					if(IsUp == true)
 				{
 						On[0].transform.Rotate(-rotationSpeed * Time.deltaTime, 0, 0);
