@@ -157,6 +157,7 @@ public static class Scenes
         selection.AutoPrice = Text("Price");
         selection._Buy = Obj("Buy");
         selection._Next = Button("Next", selection.Next);
+        selection._Next.interactable = false;
         Button("NextVehicle", () => { selection.NextButton(); selection.Buy_Or_NotBough(); });
         Button("PreviousVehicle", () => { selection.PreviousButton(); selection.Buy_Or_NotBough(); });
     }

@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The scene's screen fader: a full-screen Image whose alpha FadeIn takes to 1 (covered) and
-/// FadeOut to 0 (uncovered). A new fade takes over from one under way.
+/// FadeOut to 0 (uncovered), on unscaled time, so a paused game still fades. A new fade takes over
+/// from one under way.
 /// </summary>
 public class Fader : MonoBehaviour
 {
@@ -51,7 +52,7 @@ public class Fader : MonoBehaviour
     void Update()
     {
         Color color = screen.color;
-        color.a = Mathf.MoveTowards(color.a, target, speed * Time.deltaTime);
+        color.a = Mathf.MoveTowards(color.a, target, speed * Time.unscaledDeltaTime);
         screen.color = color;
     }
 }

@@ -91,7 +91,7 @@ public static class Host
         keys.Clear();
         foreach (var op in loads.ToList())
         {
-            op.progress = Math.Min(0.9f, op.progress + 0.3f);
+            op.progress = Math.Min(0.9f, op.progress + 0.25f);
             if (op.progress >= 0.9f && op.allowSceneActivation && pending == null) pending = op.scene;
         }
         if (pending == null) return;

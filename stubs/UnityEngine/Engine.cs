@@ -10,6 +10,7 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime => Host.FrameTime;
         public static float time { get; internal set; }
     }
 
