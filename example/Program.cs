@@ -22,10 +22,12 @@ while (!Host.Quitting && (line = Console.ReadLine()) != null)
     {
         Console.WriteLine("? " + line.Trim() + ": " + e.Message);
     }
-    // A scene that loads in this frame is seen by the player only after its own first frame.
-    string scene = Host.Scene;
-    Host.Frame();
-    if (Host.Scene != scene) Host.Frame();
+    // A scene that loads in a frame is seen by the player only after its own first frame.
+    for (string scene = null; scene != Host.Scene;)
+    {
+        scene = Host.Scene;
+        Host.Frame();
+    }
 }
 
 static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);

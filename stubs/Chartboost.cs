@@ -16,7 +16,9 @@ namespace ChartboostSDK
         static readonly HashSet<(string, CBLocation)> cached = new HashSet<(string, CBLocation)>();
 
         public static event Action<CBLocation> didDismissInterstitial;
+#pragma warning disable CS0414 // raised when the player clicks an ad, which no ad here shows
         public static event Action<CBLocation> didClickInterstitial;
+#pragma warning restore CS0414
 
         public static void cacheInterstitial(CBLocation location) => cached.Add(("interstitial", location));
         public static bool hasInterstitial(CBLocation location) => cached.Contains(("interstitial", location));
