@@ -64,7 +64,9 @@ static bool Command(string verb, string rest)
     return false;
 }
 
-/// <summary>The active objects (under NAME) with what a player sees of them, then the GUI labels.</summary>
+/// <summary>
+/// The active objects (under NAME, with where it is) with what a player sees of them, then the GUI labels.
+/// </summary>
 static void Show(string under)
 {
     Console.WriteLine("Scene " + Host.Scene);
@@ -79,7 +81,13 @@ static void Show(string under)
         if (go.GetComponent<Button>() is Button button) seen += button.enabled && button.interactable ? " [button]" : " [button, off]";
         if (go.GetComponent<Slider>() is Slider slider) seen += $" [slider {slider.value}]";
         if (go.GetComponent<InputField>() is InputField field) seen += $" [input \"{field.text}\"]";
-        if (go.GetComponent<Image>() is Image image && image.fillAmount < 1) seen += $" [filled {image.fillAmount:0.##}]";
+        if (go.GetComponent<Image>() is Image image && (image.fillAmount < 1 || image.color.a < 1))
+            seen += $" [image, filled {image.fillAmount:0.##}, alpha {image.color.a:0.##}]";
+        if (go.name == under)
+        {
+            Quaternion turn = go.transform.rotation;
+            seen += $" at {go.transform.position}, turned ({turn.x:0.###}, {turn.y:0.###}, {turn.z:0.###}, {turn.w:0.###})";
+        }
         Console.WriteLine(new string(' ', 2 * depth) + go.name + seen);
     }
     foreach (var label in Host.GuiLabels) Console.WriteLine("  GUI " + label);
