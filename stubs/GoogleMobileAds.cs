@@ -18,7 +18,6 @@ namespace GoogleMobileAds.Api
 
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public string Message;
     }
 
     public class BannerView
@@ -41,7 +40,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            if (NoFill) AdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            if (NoFill) AdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
             else AdLoaded?.Invoke(this, EventArgs.Empty);
         }
 

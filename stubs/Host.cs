@@ -40,18 +40,14 @@ public static class Host
     /// <summary>Opens a scene now, as pressing Play on it in the editor does.</summary>
     public static void Open(string scene)
     {
-        if (!builders.TryGetValue(scene, out var build))
-        {
-            Debug.LogError($"Scene '{scene}' couldn't be loaded because it has not been added to the build settings.");
-            return;
-        }
+        if (!Known(scene)) return;
         foreach (var o in objects) o.destroyed = true;
         objects.Clear();
         touching.Clear();
         pending = null;
         Scene = scene;
         building = true;
-        try { build(); }
+        try { builders[scene](); }
         finally { building = false; }
         foreach (var mb in Scripts(Active().ToList()).Where(m => !m.awoken && Live(m))) Wake(mb);
     }
@@ -135,7 +131,10 @@ public static class Host
         return trigger != null && trigger.enabled && Guard(() => act(trigger));
     }
 
-    /// <summary>Clears the scene, time, input, storage, log and the ad stand-ins' state, for a test.</summary>
+    /// <summary>
+    /// Clears the scene, time, input, storage, log and the ad stand-ins' fill and caches, for a test.
+    /// Unity Ads stays initialized, as AdInitializer's own flag stays set for the process.
+    /// </summary>
     public static void Reset()
     {
         foreach (var o in objects) o.destroyed = true;
@@ -163,16 +162,22 @@ public static class Host
 
     internal static void Load(string scene)
     {
-        if (builders.ContainsKey(scene)) pending ??= scene;
-        else Debug.LogError($"Scene '{scene}' couldn't be loaded because it has not been added to the build settings.");
+        if (Known(scene)) pending ??= scene;
     }
 
     internal static AsyncOperation LoadAsync(string scene)
     {
         var op = new AsyncOperation { scene = scene };
-        if (builders.ContainsKey(scene)) loads.Add(op);
-        else Load(scene);
+        if (Known(scene)) loads.Add(op);
         return op;
+    }
+
+    /// <summary>A scene with no builder logs an error, as Unity does, and nothing loads.</summary>
+    static bool Known(string scene)
+    {
+        if (builders.ContainsKey(scene)) return true;
+        Debug.LogError($"Scene '{scene}' couldn't be loaded because it has not been added to the build settings.");
+        return false;
     }
 
     internal static IEnumerable<GameObject> Active() => objects.Where(o => o.activeInHierarchy);

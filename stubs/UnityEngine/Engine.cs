@@ -64,7 +64,7 @@ namespace UnityEngine
         public static void SetString(string key, string value) => values[key] = value;
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     /// <summary>Axes and keys are what the host set.</summary>
     public static class Input
