@@ -73,7 +73,7 @@ public static class Host
             if (!Live(mb)) { mb.invokes.Clear(); mb.routines.Clear(); continue; }
             foreach (var i in mb.invokes.ToList().Where(i => i.due <= Time.time))
             {
-                mb.invokes.Remove(i);
+                if (!mb.invokes.Remove(i)) continue;
                 if (i.rate >= 0) mb.invokes.Add((i.method, i.due + i.rate, i.rate));
                 Call(mb, i.method);
             }
