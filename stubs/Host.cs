@@ -41,10 +41,7 @@ public static class Host
     public static void Open(string scene)
     {
         if (!Known(scene)) return;
-        foreach (var o in objects) o.destroyed = true;
-        objects.Clear();
-        touching.Clear();
-        pending = null;
+        ClearScene();
         Scene = scene;
         building = true;
         try { builders[scene](); }
@@ -137,21 +134,28 @@ public static class Host
     /// </summary>
     public static void Reset()
     {
-        foreach (var o in objects) o.destroyed = true;
-        objects.Clear();
-        touching.Clear();
+        ClearScene();
         loads.Clear();
         axes.Clear();
         keys.Clear();
         gui.Clear();
         Log.Clear();
         PlayerPrefs.values.Clear();
-        pending = guiClick = Scene = null;
+        guiClick = Scene = null;
         Quitting = false;
         Time.timeScale = 1;
         Time.time = Time.deltaTime = 0;
         GoogleMobileAds.Api.InterstitialAd.NoFill = false;
         ChartboostSDK.Chartboost.Reset();
+    }
+
+    /// <summary>Destroys the loaded scene's objects and forgets its overlaps and pending load.</summary>
+    static void ClearScene()
+    {
+        foreach (var o in objects) o.destroyed = true;
+        objects.Clear();
+        touching.Clear();
+        pending = null;
     }
 
     internal static void Write(string line)
