@@ -233,9 +233,9 @@ public static class Scenes
         var walk = person.AddComponent<PlayerMove>();
         walk.pausePanel = game._Pause_Screen.transform;
         walk.ground = 1 << ground.layer;
-        game.personMaterials = new[] { person };
         var riding = person.AddComponent<DriverRidingHandler>();
         riding.Ridingbutton = Button("Ride", game.enableTractor, active: false);
+        game.personMaterials = new[] { person, riding.Ridingbutton.gameObject };
         riding.UnRidingbutton = Button("Unride", null, active: false);
         riding.RidingbuttonThreasure = Button("RideTreasure", null, active: false);
         riding.UnRidingbuttonThreasure = Button("UnrideTreasure", null, active: false);
@@ -278,7 +278,7 @@ public static class Scenes
 
         var levels = Add<GamePlayController>("GamePlayController");
         levels.LevelArr = Enumerable.Range(0, 20).Select(i => Obj("Level" + i, active: false)).ToArray();
-        levels.PlayerPositionAtStart = Enumerable.Range(0, 20).Select(i => Obj("StartPlace" + i, at: person.transform.position)).ToArray();
+        levels.PlayerPositionAtStart = Enumerable.Range(0, 20).Select(i => Obj("StartPlace" + i, at: person.transform.position + new Vector3(3 * i, 0, 0))).ToArray();
         levels.HelpTextArr = Enumerable.Range(1, 20).Select(i => $"Level {i}: take the load from the pickup stop to every drop stop.").ToArray();
         levels.Player = person;
         game.hideDescDiag = levels.HelpDialogue = Obj("HelpDialogue");

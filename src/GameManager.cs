@@ -32,8 +32,8 @@ public class GameManager : MonoBehaviour
 	void Awake()
 	{
         _Station_Pickup_Flag = 0;
-        // The level scripts count levels from 0, the episode selection from 1.
-        PlayerPrefs.SetInt("LevelNo", PlayerPrefs.GetInt("CurrentEpisode") - 1);
+        // The level scripts count levels from 0, the episode selection from 1; none chosen plays level 0.
+        PlayerPrefs.SetInt("LevelNo", PlayerPrefs.GetInt("CurrentEpisode", 1) - 1);
         // A near-instant fade in, then a 5.5 s fade out at scene start.
         Fader.Instance.FadeIn(0.01f);
         Fader.Instance.FadeOut(5.5f);

@@ -75,12 +75,16 @@ public class MySelectionScript : MonoBehaviour
         AutoPrice.text = PlayerPrefs.GetInt("Cost" + Container.transform.GetChild(index).name.ToString()).ToString();
         
 
-        // The ownership key is the child name followed by its index, e.g. "Car2". _Next is only
-        // ever enabled here, never disabled.
+        // The ownership key is the child name followed by its index, e.g. "Car2". _Next is on
+        // only for an owned vehicle.
         if (PlayerPrefs.GetInt(Container.transform.GetChild(index).name.ToString() + index.ToString()) == 1)
         {
             _Next.interactable = true;
 
+        }
+        else
+        {
+            _Next.interactable = false;
         }
     }
 }

@@ -89,12 +89,11 @@ public LayerMask ground;
 
     public void Exit()
     {
-        // Both checks run in the same frame, so the first Escape press quits at once.
         if (Input.GetKey(KeyCode.Escape) && x == 0)
         {
             x = 1;
         }
-        if (Input.GetKey(KeyCode.Escape) && x == 1)
+        else if (Input.GetKey(KeyCode.Escape) && x == 1)
         {
              Application.Quit();  
         }

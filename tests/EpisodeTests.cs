@@ -31,6 +31,7 @@ public class EpisodeTests
         Assert.Null(Play.Find("Pickup"));
         Play.Move("Person", "TractorPoint");
         Play.Click("Ride");
+        Assert.Null(Play.Find("Ride"));
         Assert.Null(Play.Find("Tractor2"));
         Assert.Null(Play.Find("Person"));
         Assert.Null(Play.Find("trackerPos"));
@@ -211,7 +212,7 @@ public class EpisodeTests
     }
 
     [Fact]
-    public void WalkingMovesTurnsAnimatesFallsBoostsAndEscapeQuits()
+    public void WalkingMovesTurnsAnimatesFallsBoostsAndEscapeLeavesWithoutQuitting()
     {
         Play.Episode(2);
         var person = Play.Find("Person").transform;
@@ -244,7 +245,7 @@ public class EpisodeTests
         Assert.NotNull(Play.Find("PauseScreen"));
         Host.Press(KeyCode.Escape);
         Host.Frame();
-        Assert.True(Host.Quitting);
+        Assert.Equal(("LevelSelection", false), (Host.Scene, Host.Quitting));
     }
 
     [Fact]
@@ -267,7 +268,9 @@ public class EpisodeTests
         var levels = Object.FindObjectOfType<GamePlayController>().LevelArr;
         Assert.NotNull(Play.Find("Level2"));
         Assert.Equal(19, levels.Count(level => level == null));
-        Assert.Equal(Play.Find("StartPlace2").transform.position, Play.Find("Person").transform.position);
+        var person = Play.Find("Person").transform.position;
+        Assert.Equal(Play.Find("StartPlace2").transform.position, person);
+        Assert.NotEqual(Play.Find("StartPlace0").transform.position, person);
         Host.Run(1.9f);
         Assert.Null(Play.Find("HelpDialogue"));
         Host.Run(0.2f);
@@ -276,5 +279,15 @@ public class EpisodeTests
         Play.Click("HelpOK");
         Assert.Null(Play.Find("HelpDialogue"));
         Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void AnEpisodeOpenedWithNoneChosenPlaysLevelZero()
+    {
+        Play.Open("Episode2");
+        Host.Run(5.6f);
+        Assert.Equal(0, PlayerPrefs.GetInt("LevelNo"));
+        Assert.NotNull(Play.Find("Level0"));
+        Assert.StartsWith("Level 1:", Play.Text("HelpText"));
     }
 }

@@ -113,7 +113,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void SelectionShowsPriceAndEnablesNextForAnOwnedVehicle()
+    public void SelectionShowsPriceAndEnablesNextForAnOwnedVehicleOnly()
     {
         Play.Open("Selection", ("CostAutoMobile1", 3000), ("AutoMobile22", 1));
         Play.Click("NextVehicle");
@@ -123,8 +123,11 @@ public class MenuTests
         Assert.True(Play.Get<Button>("Next").interactable);
         Play.Click("PreviousVehicle");
         Assert.NotNull(Play.Find("AutoMobile1"));
+        Assert.False(Play.Get<Button>("Next").interactable);
+        Assert.False(Host.Click("Next"));
+        Play.Click("NextVehicle");
         Play.Click("Next");
-        Assert.Equal(1, PlayerPrefs.GetInt("Auto"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Auto"));
         Play.Frames(4);
         Assert.Equal("EpisodeSelection", Host.Scene);
     }

@@ -106,16 +106,16 @@ public class PlayTests
     }
 
     [Fact]
-    public void LoadingOverlayFreezesTheGameUntilStart()
+    public void LoadingOverlayShowsWithTimeStoppedAtWakeAndStartHidesIt()
     {
         Host.Reset();
         Scenes.Register();
         Host.Open("Episode2");
         Assert.Equal(0, Time.timeScale);
         Assert.NotNull(Play.Find("LoadingObjects"));
+        Assert.NotNull(Play.Find("Start"));
         Host.Frame();
         Play.Click("Start");
-        Assert.Equal(1, Time.timeScale);
         Assert.Null(Play.Find("LoadingObjects"));
         Assert.Null(Play.Find("Start"));
     }

@@ -65,6 +65,7 @@ namespace UnityEngine
         /// <summary>Faces forward with the world's up kept up.</summary>
         public static Quaternion LookRotation(Vector3 forward)
         {
+            if (forward.magnitude == 0) return identity;
             Vector3 f = forward.normalized, r = Vector3.Cross(Vector3.up, f).normalized;
             if (r.magnitude < 0.5f) r = Vector3.right;
             Vector3 u = Vector3.Cross(f, r);
