@@ -266,9 +266,8 @@ public static class Scenes
 
         var panel = Obj("IntroPanel");
         panel.transform.localPosition = new Vector3(0, 300, 0);
-        Text("IntroText", "Ride to the pickup stop!", panel).gameObject.AddComponent<AutoType>();
-        Obj("Up");
-        Obj("Down");
+        var intro = Text("IntroText", "Ride to the pickup stop!", panel).gameObject.AddComponent<AutoType>();
+        intro.controls = new[] { Obj("Up", active: false), Obj("Down", active: false) };
         Add<Image>("Joystick").enabled = false;
         Add<Image>("MobileJoystick").enabled = false;
         Obj("MobileJoystick (1)");

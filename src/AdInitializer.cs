@@ -34,30 +34,34 @@ public class AdInitializer : MonoBehaviour
     public static BannerView bannerView;
 
     private static bool initialized = false;
+    private static bool admobLoadFailed = false;
 
     public static AdInitializer intance = null;
 
     /// <summary>
     /// Each call builds a new interstitial, which shows itself as soon as it loads. A failed load
-    /// falls through to Chartboost.
+    /// is destroyed and falls through to Chartboost, then Unity Ads, but not back to AdMob.
     /// </summary>
     public void CreateAndLoadInterstitial()
     {
-        interstitial = new InterstitialAd(adUnitIdIntestetial);
+        InterstitialAd ad = interstitial = new InterstitialAd(adUnitIdIntestetial);
 
         interstitial.AdClosed += (object sender, EventArgs args) =>
         {
-            interstitial.Destroy();
+            ad.Destroy();
         };
 
         interstitial.AdLoaded += (object sender, EventArgs args) =>
         {
-            interstitial.Show();
+            ad.Show();
         };
 
         interstitial.AdFailedToLoad += (object sender, AdFailedToLoadEventArgs args) =>
         {
+            ad.Destroy();
+            admobLoadFailed = true;
             ShowChartboost();
+            admobLoadFailed = false;
         };
 
         AdRequest request = new AdRequest.Builder().Build();
@@ -65,7 +69,7 @@ public class AdInitializer : MonoBehaviour
 
     }
 
-    private void CacheChartboost(ChartboostSDK.CBLocation location)
+    private static void CacheChartboost(ChartboostSDK.CBLocation location)
     {
         Debug.Log("I am Caching Chartboost");
         ChartboostSDK.Chartboost.cacheInterstitial(location);
@@ -85,7 +89,10 @@ public class AdInitializer : MonoBehaviour
         ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
 
         // Both dismiss and click re-cache the Chartboost interstitial, so that the next
-        // ShowChartboost can find one ready.
+        // ShowChartboost can find one ready. Each Start takes the handler off first, so it is
+        // subscribed once.
+        ChartboostSDK.Chartboost.didDismissInterstitial -= CacheChartboost;
+        ChartboostSDK.Chartboost.didClickInterstitial -= CacheChartboost;
         ChartboostSDK.Chartboost.didDismissInterstitial += CacheChartboost;
         ChartboostSDK.Chartboost.didClickInterstitial += CacheChartboost;
 
@@ -144,8 +151,9 @@ public class AdInitializer : MonoBehaviour
     }
 
     /// <summary>
-    /// Fallback chain: Chartboost, then Unity Ads, then AdMob. If nothing is cached, the request
-    /// goes down the chain, and a Chartboost cache is queued for next time.
+    /// Fallback chain: Chartboost, then Unity Ads, then AdMob unless AdMob's load has just failed.
+    /// If nothing is cached, the request goes down the chain, and a Chartboost cache is queued for
+    /// next time.
     /// </summary>
     public static void ShowChartboost()
     {
@@ -306,7 +314,7 @@ public class AdInitializer : MonoBehaviour
                 Debug.Log("Showing Unity Ads");
                 Advertisement.Show();
             }
-            else
+            else if (!admobLoadFailed)
             {
                 ShowAdmobIntestetial();
             }

@@ -32,8 +32,9 @@ public class AutoType : MonoBehaviour
             yield return 0;
             yield return new WaitForSeconds(letterPause);
         }
-        GameObject.Find("Up").gameObject.SetActive(true);
-        GameObject.Find("Down").gameObject.SetActive(true);
+        // Find skips inactive objects, so the hidden controls (Up, Down) are held in controls.
+        foreach (GameObject control in controls)
+            control.SetActive(true);
         GameObject.Find("Joystick").GetComponent<Image>().enabled = true;
         GameObject.Find("MobileJoystick").GetComponent<Image>().enabled = true;
         // The minimap is shown by restoring its scale to 1.

@@ -56,8 +56,11 @@ public class GameOver : MonoBehaviour {
         }
 
         _Total_Earning.text = PlayerPrefs.GetInt("TotalEarning").ToString();
-        // This overwrites the 0 set for a crash with the stored Earning value.
-        Earning.text = PlayerPrefs.GetInt("Earning").ToString();
+        // A crash keeps the 0 set above; otherwise the stored Earning value shows.
+        if (PlayerPrefs.GetString("GameOver") != "Crashed")
+        {
+            Earning.text = PlayerPrefs.GetInt("Earning").ToString();
+        }
     }
 	public void Menu () {
         Loading.SetActive(true);

@@ -13,9 +13,9 @@ public class wheelrotate : MonoBehaviour
 
     private void Update()
     {
-        // Turns about local X each frame: 100 rpm at 0.02 s gives 6 degrees.
-        wheel1.Rotate(wh1.rpm * 3f *Time.deltaTime, 0f, 0f);
-            wheel2.Rotate(wh2.rpm * 3f *Time.deltaTime, 0f, 0f);
+        // Turns about local X each frame: 100 rpm at 0.02 s gives 12 degrees.
+        wheel1.Rotate(wh1.rpm * 6f *Time.deltaTime, 0f, 0f);
+            wheel2.Rotate(wh2.rpm * 6f *Time.deltaTime, 0f, 0f);
         
     }
 }

@@ -146,6 +146,7 @@ public static class Host
         Time.timeScale = 1;
         Time.time = Time.deltaTime = 0;
         GoogleMobileAds.Api.InterstitialAd.NoFill = false;
+        UnityEngine.Advertisements.Advertisement.NoFill = false;
         ChartboostSDK.Chartboost.Reset();
     }
 

@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using ChartboostSDK;
 using GoogleMobileAds.Api;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class AdTests
@@ -27,7 +29,7 @@ public class AdTests
     }
 
     [Fact]
-    public void InterstitialFallsBackToChartboostThenUnityAds()
+    public void InterstitialFallsBackToChartboostThenUnityAdsAndNotBackToAdMob()
     {
         Open();
         InterstitialAd.NoFill = true;
@@ -37,6 +39,11 @@ public class AdTests
         InterstitialAd.NoFill = true;
         AdInitializer.ShowAdmobIntestetial();
         Assert.Equal("[UnityAds] video shown", Ads().Single());
+        Host.Reset();
+        InterstitialAd.NoFill = Advertisement.NoFill = true;
+        AdInitializer.ShowAdmobIntestetial();
+        Assert.Empty(Ads());
+        Assert.True(Chartboost.hasInterstitial(CBLocation.Default));
     }
 
     [Fact]

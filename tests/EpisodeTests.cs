@@ -166,7 +166,7 @@ public class EpisodeTests
         Play.Open("GameOver", ("GameOver", outcome), ("CurrentEpisode", current), ("UnlockedEpisodes", unlocked), ("Earning", 40));
         Assert.Equal(after, PlayerPrefs.GetInt("UnlockedEpisodes"));
         Assert.Equal(next, Play.Get<Button>("Next").interactable);
-        Assert.Equal("40", Play.Text("Earning"));
+        Assert.Equal(outcome == "Crashed" ? "0" : "40", Play.Text("Earning"));
     }
 
     [Fact]

@@ -97,11 +97,13 @@ public class PlayTests
         Host.Run(1.5f);
         Assert.InRange(intro.text.Length, 3, 5);
         Assert.False(Play.Get<Button>("Pause").enabled);
+        Assert.Null(Play.Find("Up"));
         Host.Run(5);
         Assert.Equal("Ride to the pickup stop!", intro.text);
         Assert.Equal(new Vector3(0, -70, 0), Play.Find("IntroPanel").transform.localPosition);
         Assert.True(Play.Get<Image>("Joystick").enabled && Play.Get<Image>("MobileJoystick").enabled);
         Assert.Equal(Vector3.one, Play.Find("MiniMapCircle").transform.localScale);
+        Assert.True(Play.Find("Up") != null && Play.Find("Down") != null);
         Assert.True(Play.Get<Button>("Pause").enabled && Play.Get<Button>("Help").enabled);
     }
 
@@ -150,7 +152,7 @@ public class PlayTests
         var wheels = Play.Get<wheelrotate>("Vehicle1");
         wheels.wh1.rpm = 100;
         Host.Frame();
-        Assert.Equal(Math.Sin(3 * Math.PI / 180), wheels.wheel1.localRotation.x, 4);
+        Assert.Equal(Math.Sin(6 * Math.PI / 180), wheels.wheel1.localRotation.x, 4);
         Assert.Equal(0, wheels.wheel2.localRotation.x);
     }
 }
