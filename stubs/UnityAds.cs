@@ -21,7 +21,7 @@ namespace UnityEngine.Advertisements
 
         public static void Initialize(string gameId) => initialized = true;
         public static bool IsReady(string placementId) => initialized && !NoFill;
-        public static bool isReady(string placementId) => initialized && !NoFill;
+        public static bool isReady(string placementId) => IsReady(placementId);
         public static void Show() => Debug.Log("[UnityAds] video shown");
 
         public static void Show(string placementId, ShowOptions options)
